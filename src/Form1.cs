@@ -581,12 +581,11 @@ namespace Java_Class_Viewer
 							reString +=" , ";
 						int index2 = ss.IndexOf(";",i);
 						reString+= ss.Substring(i+1,index2-i-1) + hs;
+						hs="";
 						i=index2;
 					}
 					else if(t=="[]")
 					{
-						// hs is never reset, so once an array parameter appears every later
-						// parameter also shows the array suffix.
 						hs +=t;
 					}
 					else
@@ -594,6 +593,7 @@ namespace Java_Class_Viewer
 						if(reString.Length>0)
 							reString +=" , ";
 						reString += t + hs;
+						hs="";
 					}
 				}
 				return "( " + reString + " )";
