@@ -16,7 +16,10 @@ namespace Java_Class_Viewer
 		Fieldref = 0x09,
 		Methodref = 0x0a,
 		InterfaceMethodref = 0x0b,
-		NameAndType = 0x0c
+		NameAndType = 0x0c,
+		MethodHandle = 0x0f,
+		MethodType = 0x10,
+		InvokeDynamic = 0x12
 	}
 	public enum ACC_CONSTANT{
 		ACC_PUBLIC = 0x0001,
@@ -190,12 +193,13 @@ namespace Java_Class_Viewer
 			BinaryReader br = new System.IO.BinaryReader(fs);
 			
 			byte[] Java_Ready =  br.ReadBytes(4);
-			if(Java_Ready[0] != Java_Magic[0]||
+			if(Java_Ready.Length < 4 || Java_Ready[0] != Java_Magic[0]||
 				Java_Ready[1]!=Java_Magic[1]||
 				Java_Ready[2]!=Java_Magic[2]||
 				Java_Ready[3]!=Java_Magic[3])
 			{
 				label1.Text = SourceFile + "はJavaのClassファイルとして認識できませんでした。";
+				br.Close();
 				return;
 			}
 			// Every multi-byte value in the file is big-endian, so the s2b helpers are used here
@@ -300,11 +304,24 @@ namespace Java_Class_Viewer
 						Const_Index[i] = (int)CONSTANT.NameAndType;
 						Constants[i] = s2bS(br.ReadBytes(2)).ToString() + refDelimiter + s2bS(br.ReadBytes(2)).ToString();
 						break;
+					case (byte)CONSTANT.MethodHandle:
+						Const_Index[i] = (int)CONSTANT.MethodHandle;
+						Constants[i] = br.ReadByte().ToString() + refDelimiter + s2bS(br.ReadBytes(2)).ToString();
+						break;
+					case (byte)CONSTANT.MethodType:
+						Const_Index[i] = (int)CONSTANT.MethodType;
+						Constants[i] = s2bS(br.ReadBytes(2)).ToString();
+						break;
+					case (byte)CONSTANT.InvokeDynamic:
+						Const_Index[i] = (int)CONSTANT.InvokeDynamic;
+						Constants[i] = s2bS(br.ReadBytes(2)).ToString() + refDelimiter + s2bS(br.ReadBytes(2)).ToString();
+						break;
 					default:
 						// An unknown tag leaves the stream at an unknown offset, so parsing stops
 						// and nothing is shown. Constants[i] is still null at this point, so only
 						// the tag and index appear.
 						label1.Text = label1.Text + c.ToString() + "を解釈できませんでした。" + i.ToString() + Constants[i];
+						br.Close();
 						return ;
 				}
 			}
@@ -382,7 +399,7 @@ namespace Java_Class_Viewer
 
 
 
-			// Closing the reader also closes fs. The early returns above leave both open.
+			// Closing the reader also closes fs.
 			br.Close();
 			label1.Text = SourceFile + "\n";
 			label1.Text += "File Virsion : " + MajourInt.ToString() + "." + MinorInt.ToString() + "\n";
@@ -645,7 +662,7 @@ namespace Java_Class_Viewer
 		/// <summary>
 		/// Flags are tested bit by bit and each starts with a space. 0x0020 is the synchronized bit
 		/// only for methods, and at class level it is a different flag, which is why is_method is
-		/// passed. The volatile and transient bits are printed for methods too.
+		/// passed. The volatile and transient bits likewise mean other flags on a method.
 		/// </summary>
 		private string getACCString(int in_flag, bool is_method)
 		{
@@ -662,9 +679,9 @@ namespace Java_Class_Viewer
 				reString += " final";
 			if((in_flag & (int)ACC_CONSTANT.ACC_SYNCRO)!=0 && is_method)
 				reString += " synchronized";
-			if((in_flag & (int)ACC_CONSTANT.ACC_VOLATILE)!=0)
+			if((in_flag & (int)ACC_CONSTANT.ACC_VOLATILE)!=0 && !is_method)
 				reString += " volatile";
-			if((in_flag & (int)ACC_CONSTANT.ACC_TRANSIENT)!=0)
+			if((in_flag & (int)ACC_CONSTANT.ACC_TRANSIENT)!=0 && !is_method)
 				reString += " transient";
 			if((in_flag & (int)ACC_CONSTANT.ACC_NATIVE)!=0)
 				reString += " native";

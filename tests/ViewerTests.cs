@@ -78,7 +78,9 @@ namespace Java_Class_Viewer.Tests
 				"\t\t public void  Sample( int , java/lang/String )\n" +
 				"\t\t public synchronized int[]  pick( int[] , int , java/lang/String )\n" +
 				"\t\t static double  twice( double )\n" +
-				"\t\t public native void  poke( long )\n", View(path));
+				"\t\t public native void  poke( long )\n" +
+				"\t\t static java/lang/Runnable  later( java/lang/String[] )\n" +
+				"\t\t private static void  lambda$later$0( java/lang/String[] )\n", View(path));
 		}
 
 		[Fact]

@@ -20,4 +20,8 @@ public class Sample extends java.util.Random implements Cloneable, java.io.Seria
     }
 
     public native void poke(long l);
+
+    static Runnable later(String... parts) {
+        return () -> parts.clone();
+    }
 }
