@@ -451,15 +451,15 @@ namespace Java_Class_Viewer
 		private int s2bI(byte[] in_data)
 		{
 			if(in_data.Length>=4)
-				return (int)((in_data[0]<<24) + (in_data[1]<<16) + (in_data[2]<<8) + (in_data[3]));
+				return (in_data[0]<<24) + (in_data[1]<<16) + (in_data[2]<<8) + (in_data[3]);
 			else
 				return 0;
 		}
 		private long s2bL(byte[] in_data)
 		{
 			if(in_data.Length>=8)
-				return (long)(((long)in_data[0]<<56) + ((long)in_data[1]<<48) + ((long)in_data[2]<<40) + ((long)in_data[3]<<32) +
-					((long)in_data[4]<<24) + ((long)in_data[5]<<16) + ((long)in_data[6]<<8) + ((long)in_data[7]));
+				return ((long)in_data[0]<<56) + ((long)in_data[1]<<48) + ((long)in_data[2]<<40) + ((long)in_data[3]<<32) +
+					((long)in_data[4]<<24) + ((long)in_data[5]<<16) + ((long)in_data[6]<<8) + ((long)in_data[7]);
 			else
 				return 0;
 		}
@@ -484,7 +484,7 @@ namespace Java_Class_Viewer
 				return (double)(((long)in_data[0]<<56) + ((long)in_data[1]<<48) + ((long)in_data[2]<<40) + ((long)in_data[3]<<32) +
 					((long)in_data[4]<<24) + ((long)in_data[5]<<16) + ((long)in_data[6]<<8) + ((long)in_data[7]));
 			else
-				return (double)0.0;
+				return 0.0;
 		}
 		/// <summary>
 		/// index points at a Class entry, whose text is a Utf8 index, so the result is the raw
